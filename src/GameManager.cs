@@ -698,10 +698,12 @@ public class GameManager : MonoBehaviour {
 	}
 
 
+	// The score takes all z points at once, so the record saved beside this call is whole;
+	// Text_Record counts up to it.
 	public IEnumerator NewRecord(int z){
+		record += z;
 		for(int i=0;i<z;i++){
-			record +=1;
-			Text_Record.text = record.ToString();
+			Text_Record.text = (record - z + i + 1).ToString();
 			yield return new WaitForSeconds(0.2f);
 		}
 	}
