@@ -362,6 +362,7 @@ public class GameManager : MonoBehaviour {
 		}
 
 		print(rad + "Радиусы");
+		Level_Image.transform.eulerAngles = new Vector3(0,0,rad);
 
 		record_add = 7;
 		max_kvad = 7;
@@ -777,6 +778,11 @@ public class GameManager : MonoBehaviour {
 		}
 		#endregion
 		
+		// Saved win flags must be loaded before the coins are decided and before NewLevel, because
+		// a player who has won a level gets no starting coins, and NewLevel skips won questions and
+		// checks for a finished game.
+		LoadData ();
+
 		#region Money
 		// A stored balance of 0 or less starts a new player with 49 coins. A player who has
 		// already won a level gets 0.
@@ -785,8 +791,6 @@ public class GameManager : MonoBehaviour {
 			Text_Money.text = money.ToString();
 		}
 		else{
-			// CoutWinLevel runs before LoadData here, so it only sees wins already in questions at
-			// this point.
 			if(CoutWinLevel()==0){
 				money = 49;
 			}
@@ -798,9 +802,6 @@ public class GameManager : MonoBehaviour {
 		}
 		#endregion
 		
-		// Saved win flags must be loaded before NewLevel, because NewLevel skips won questions and
-		// checks for a finished game.
-		LoadData ();
 		NewLevel();
 		
 		PlayGamesPlatform.DebugLogEnabled = true;

@@ -302,10 +302,10 @@ public class bukva : MonoBehaviour {
 
 
 
-					// On the 5th or 10th win no ad plays, and the rate panel shows only while
-					// "Rate" is negative.
+					// On the 5th or 10th win no ad plays, and the rate panel shows unless the
+					// player already chose to rate.
 					if (GM.CoutWinLevel () == 5 || GM.CoutWinLevel () == 10) {
-						if (PlayerPrefs.GetInt ("Rate") < 0) {
+						if (PlayerPrefs.GetInt ("Rate") != 1) {
 							GM.Pn_Rate.SetActive (true);
 						}
 					} else {
