@@ -746,6 +746,8 @@ public class GameManager : MonoBehaviour {
 	void HandleRewardBasedVideoRewarded(object sender, Reward args){
 		string type = args.Type;
 		double amount = args.Amount;
+		money += (int)amount;
+		Text_Money.text = money.ToString();
 	}
 	
 	void Start_Show(){
@@ -820,6 +822,9 @@ public class GameManager : MonoBehaviour {
 		if (Advertisement.isSupported) {
 			Advertisement.Initialize ("YOUR_UNITY_ADS_GAME_ID", false);
 		}
+
+		rewardBasedVideo = RewardBasedVideoAd.Instance;
+		rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
 	}
 
 	public void UnityReklama(){		
