@@ -182,7 +182,7 @@ namespace UnityEngine {
 	public class AndroidJavaObject {
 		readonly string className;
 		readonly object[] args;
-		public readonly List<KeyValuePair<string, object[]>> calls = new List<KeyValuePair<string, object[]>>();
+		readonly List<KeyValuePair<string, object[]>> calls = new List<KeyValuePair<string, object[]>>();
 
 		public AndroidJavaObject(string className, params object[] args) {
 			this.className = className;

@@ -88,10 +88,8 @@ namespace UnityEngine {
 		public AudioClip clip { get; set; }
 		public float pitch { get; set; } = 1f;
 		public float volume { get; set; } = 1f;
-		public bool isPlaying { get; private set; }
 
 		public void Play() {
-			isPlaying = clip != null;
 		}
 	}
 
