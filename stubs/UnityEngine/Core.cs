@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's core (UnityEngine.dll): scene objects, components, behaviours,
 // coroutines and the frame loop. Unity can't run here; Host is the one entry through which the host
-// (the player, the tests) builds nothing itself but drives frames, presses keys and clears the scene.
+// (the player, the tests) drives frames, presses keys and clears the scene.
 using System;
 using System.Collections;
 using System.Collections.Generic;
