@@ -129,6 +129,8 @@ public class GameManager : MonoBehaviour {
 		public int Views;
 		public Sprite image;
 		public bool win;
+		// The question's place in the file, which the save keeps, as the order is shuffled.
+		public int index;
 	}
 	
 	public QuestionList[] questions;
@@ -180,6 +182,9 @@ public class GameManager : MonoBehaviour {
 	public void Play_ReklamaGoogle_Mini(string sban_min){
 		
 		print("создание баннера="+sban_min);
+		if (NewBanner != null) {
+			NewBanner.Destroy ();
+		}
 		NewBanner = new BannerView(sban_min, AdSize.Banner, AdPosition.Top);
 		
 		AdRequest request = new AdRequest.Builder().Build();
@@ -443,7 +448,7 @@ public class GameManager : MonoBehaviour {
 			if (money > 3) {
 				char Value = ' ';
 			
-				// If no slot is empty, Value stays ' ' and the key search looks for a space.
+				// If no slot is empty, Value stays ' ', no key holds it and nothing is charged.
 				for (int i = 0; i < enterCharacters.Length; i++) {
 					if (enterCharacters [i] == '0') {
 						Value = completeWord [i];
@@ -457,13 +462,12 @@ public class GameManager : MonoBehaviour {
 					if (Klava_roditel.GetChild (i).gameObject.GetComponent<bukva> ().textbukv.text.IndexOf (Value.ToString ()) >= 0) {
 					
 						Klava_roditel.GetChild (i).gameObject.GetComponent<bukva> ().ClickBukva (false);					
+						money -= 3;
+						Text_Money.text = money.ToString ();
+						PlaySnd (5, 1.0f);				
 						break;
 					}			
 				}
-			
-				money -= 3;
-				Text_Money.text = money.ToString ();
-				PlaySnd (5, 1.0f);				
 			} else {
 				print ("Нет денег!");
 				PlaySnd (9, 1.0f);
@@ -733,12 +737,13 @@ public class GameManager : MonoBehaviour {
 
 		AdRequest request = new AdRequest.Builder().Build();
 
-		rewardBasedVideo.LoadAd(request,"YOUR_REWARDED_AD_UNIT_ID");	
-
+		// A video takes time to load: Start asks for the first, each closed video for the next.
 		if(rewardBasedVideo.IsLoaded()){
 			rewardBasedVideo.Show();
 
 			
+		} else {
+			rewardBasedVideo.LoadAd(request,"YOUR_REWARDED_AD_UNIT_ID");	
 		}
 
 	}
@@ -825,6 +830,8 @@ public class GameManager : MonoBehaviour {
 
 		rewardBasedVideo = RewardBasedVideoAd.Instance;
 		rewardBasedVideo.OnAdRewarded += HandleRewardBasedVideoRewarded;
+		rewardBasedVideo.OnAdClosed += (sender, args) => rewardBasedVideo.LoadAd(new AdRequest.Builder().Build(), "YOUR_REWARDED_AD_UNIT_ID");
+		rewardBasedVideo.LoadAd(new AdRequest.Builder().Build(), "YOUR_REWARDED_AD_UNIT_ID");
 	}
 
 	public void UnityReklama(){		
@@ -880,7 +887,7 @@ public class GameManager : MonoBehaviour {
 		for (int i = 0; i < questions.Length; i++) {
 			DataBaseClass.DataBase dataBase_temp = new DataBaseClass.DataBase();
 			dataBase_temp.win = questions [i].win;
-			dataBase_temp.level = i;
+			dataBase_temp.level = questions [i].index;
 			dataBase.data.Add (dataBase_temp);
 			print ("Пишем" + i);
 			DataBaseWork.SaveDate (dataBase);
@@ -891,10 +898,10 @@ public class GameManager : MonoBehaviour {
 	public void LoadData(){
 		if (DataBaseWork.GetDate () != null) {
 			dataBase = DataBaseWork.GetDate ();
-			// Saved entries are applied by their index, so the file is expected to have no more
-			// entries than questions exist.
+			// Each saved entry goes to the question with its index, so the file is expected to hold
+			// no index that the questions lack.
 			for (int i = dataBase.data.Count-1; i >=0; i--) {
-				questions [i].win = dataBase.data [i].win;
+				System.Array.Find (questions, q => q.index == dataBase.data [i].level).win = dataBase.data [i].win;
 			}
 		}	
 	}		
@@ -916,6 +923,7 @@ public class GameManager : MonoBehaviour {
 			questions[i].Question =  (string)N[i]["string1"];
 			questions [i].image = Resources.Load<Sprite> ("Sprites/"+ (string)N [i] ["image1"]);
 			questions[i].win = false;
+			questions[i].index = i;
 		}					
 	}
 	
@@ -926,7 +934,7 @@ public class GameManager : MonoBehaviour {
 	{
 		System.Random r = new System.Random();
 		for (int n = questions.Length - 1; n > 0; --n) {
-			int k = r.Next(n);
+			int k = r.Next(n + 1);
 			QuestionList tmp = questions[n];
 			questions[n] = questions[k];
 			questions[k] = tmp;
@@ -1045,6 +1053,7 @@ public class GameManager : MonoBehaviour {
 		screenTexture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
 		screenTexture.Apply();
 		byte[] dataToSave = screenTexture.EncodeToPNG();
+		Destroy (screenTexture);
 		// The timestamped name stops each screenshot from overwriting the one before.
 		string destination = System.IO.Path.Combine (Application.persistentDataPath,System.DateTime.Now.ToString("yyyy-MM-dd-HHmmss")+".png");
 		System.IO.File.WriteAllBytes(destination, dataToSave);
@@ -1061,7 +1070,7 @@ public class GameManager : MonoBehaviour {
 
 			intentObject.Call<AndroidJavaObject>("setType", "text/plain");
 			intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_TEXT"),shareText+gameLink);
-			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), "SUBJECT");
+			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_SUBJECT"), subject);
 			// The later setType call replaces "text/plain", so the intent goes out typed as an
 			// image.
 			intentObject.Call<AndroidJavaObject>("setType", "image/jpeg");

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -42,6 +43,7 @@ public class CoinTests {
 		gm.Spell(gm.completeWord);
 		gm.Tap("NewLevel");
 		gm.Spell(gm.completeWord);
+		string[] won = Won(gm);
 		gm.Tap("AppQuit");
 
 		gm = Play.Start(folder);
@@ -49,6 +51,14 @@ public class CoinTests {
 		Assert.Equal("Level \n3/6", gm.Level_Number.text);
 		Assert.Equal("14", gm.Text_Record.text);
 		Assert.Equal("55", gm.Text_Money.text);
+		// Each start shuffles the questions anew: the wins stay with the questions that were solved.
+		Assert.Equal(won, Won(gm));
+		Assert.Equal(won, Won(Play.Start(folder)));
+		Assert.Equal(won, Won(Play.Start(folder)));
+	}
+
+	static string[] Won(GameManager gm) {
+		return gm.questions.Where(q => q.win).Select(q => q.Question).OrderBy(q => q).ToArray();
 	}
 
 	[Fact]

@@ -40,7 +40,8 @@ public class ServiceTests {
 	public void VideosPayTheirCoins() {
 		GameManager gm = Play.Start();
 		double reward = 0;
-		EventHandler<Reward> paid = (sender, args) => reward += args.Amount;
+		int videos = 0;
+		EventHandler<Reward> paid = (sender, args) => { reward = args.Amount; videos++; };
 
 		gm.Tap("UnityReklama");
 
@@ -49,12 +50,14 @@ public class ServiceTests {
 		RewardBasedVideoAd.Instance.OnAdRewarded += paid;
 		try {
 			gm.Tap("Video_Monets");
+			gm.Tap("Video_Monets");
 		} finally {
 			RewardBasedVideoAd.Instance.OnAdRewarded -= paid;
 		}
 
+		Assert.Equal(2, videos);
 		Assert.True(reward > 0);
-		Assert.Equal((58 + (int)reward).ToString(), gm.Text_Money.text);
+		Assert.Equal((58 + 2 * (int)reward).ToString(), gm.Text_Money.text);
 	}
 
 	[Fact]

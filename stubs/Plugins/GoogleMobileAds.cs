@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads (AdMob) plugin's classes that the game uses: no ad network here.
-// Each ad prints what it does; an interstitial's OnAdLoaded comes on a later frame, and a shown
-// rewarded video pays its reward through OnAdRewarded.
+// Each ad prints what it does; an interstitial or rewarded video is loaded on a later frame, and a
+// shown rewarded video pays its reward through OnAdRewarded, then closes.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -43,6 +43,10 @@ namespace GoogleMobileAds.Api {
 		public void Hide() {
 			Console.WriteLine("Banner hidden: " + adUnitId);
 		}
+
+		public void Destroy() {
+			Console.WriteLine("Banner destroyed: " + adUnitId);
+		}
 	}
 
 	public class InterstitialAd {
@@ -70,10 +74,11 @@ namespace GoogleMobileAds.Api {
 		bool loaded;
 
 		public event EventHandler<Reward> OnAdRewarded;
+		public event EventHandler<EventArgs> OnAdClosed;
 
 		public void LoadAd(AdRequest request, string adUnitId) {
-			loaded = true;
-			Console.WriteLine("Rewarded video loaded: " + adUnitId);
+			Console.WriteLine("Rewarded video loading: " + adUnitId);
+			AdEvents.NextFrame(() => loaded = true);
 		}
 
 		public bool IsLoaded() {
@@ -85,6 +90,7 @@ namespace GoogleMobileAds.Api {
 			loaded = false;
 			Console.WriteLine("Rewarded video shown");
 			OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 10 });
+			OnAdClosed?.Invoke(this, EventArgs.Empty);
 		}
 	}
 

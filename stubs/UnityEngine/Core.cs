@@ -53,9 +53,11 @@ namespace UnityEngine {
 			return copy;
 		}
 
-		/// <summary>Takes effect at the end of the frame.</summary>
+		/// <summary>A game object goes at the end of the frame; any other asset is left to the collector.</summary>
 		public static void Destroy(Object obj) {
-			Host.doomed.Add((GameObject)obj);
+			if (obj is GameObject gameObject) {
+				Host.doomed.Add(gameObject);
+			}
 		}
 
 		public static T[] FindObjectsOfType<T>() where T : Object {
