@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Keeps the saved wins (a DataBaseClass) as JSON in a file under persistentDataPath. GetDate gives
+/// Keeps the saved wins (a DataBaseClass) as JSON in a file under persistentDataPath. GetData gives
 /// null while nothing has been saved.
 /// </summary>
 public static class DataBaseWork {
@@ -11,11 +11,11 @@ public static class DataBaseWork {
 		get { return Path.Combine (Application.persistentDataPath, "DataBase.json"); }
 	}
 
-	public static void SaveDate(DataBaseClass dataBase){
+	public static void SaveData(DataBaseClass dataBase){
 		File.WriteAllText (FilePath, JsonUtility.ToJson (dataBase));
 	}
 
-	public static DataBaseClass GetDate(){
+	public static DataBaseClass GetData(){
 		if (!File.Exists (FilePath)) {
 			return null;
 		}

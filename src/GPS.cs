@@ -12,5 +12,5 @@ using Com.Google.Android.Gms.Common.Api;
 /// </summary>
 public static class GPS
 {
-	public const string leaderboard__ = "YOUR_LEADERBOARD_ID";
+	public const string leaderboard = "YOUR_LEADERBOARD_ID";
 }

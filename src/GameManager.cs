@@ -118,7 +118,7 @@ public class GameManager : MonoBehaviour {
 
 
 	public Color[] MasColor;
-	GameObject test;
+	GameObject letterTile;
 	
 
 	[Serializable]
@@ -282,11 +282,11 @@ public class GameManager : MonoBehaviour {
 			
 		for (int i = 0; i < words.Length; i++) {
 				
-			test = (GameObject)Instantiate(PrefDisplay,new Vector3(0,0,0) ,Quaternion.identity, Display_roditel);
-			test.GetComponent<bukva>().textbukv_display = words[i];
-			test.GetComponent<bukva>().index_bukva = -1;
+			letterTile = (GameObject)Instantiate(PrefDisplay,new Vector3(0,0,0) ,Quaternion.identity, Display_roditel);
+			letterTile.GetComponent<bukva>().textbukv_display = words[i];
+			letterTile.GetComponent<bukva>().index_bukva = -1;
 
-			DisplayBukva[i] = test.gameObject;
+			DisplayBukva[i] = letterTile.gameObject;
 		}
 	}
 				
@@ -297,11 +297,11 @@ public class GameManager : MonoBehaviour {
 		
 		for (int i = 0; i < words.Length; i++) {
 			
-			test = (GameObject)Instantiate (PrefKlava, new Vector3 (0, 0, 0), Quaternion.identity, Klava_roditel);
-			test.GetComponent<bukva>().textbukv.text = words [i].ToString ();
-			test.GetComponent<UnityEngine.UI.Image>().color = Color.white;
+			letterTile = (GameObject)Instantiate (PrefKlava, new Vector3 (0, 0, 0), Quaternion.identity, Klava_roditel);
+			letterTile.GetComponent<bukva>().textbukv.text = words [i].ToString ();
+			letterTile.GetComponent<UnityEngine.UI.Image>().color = Color.white;
 			
-			KlavaChars [i] = test.gameObject;
+			KlavaChars [i] = letterTile.gameObject;
 		}
 
 	}
@@ -491,16 +491,16 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public int CoutWinLevel(){
-		int temp = 0;
+		int wins = 0;
 		
 		for (int i = 0; i < questions.Length; i++) {
 			
 			if(questions[i].win == true){			
-				temp += 1;	
+				wins += 1;	
 			}
 		}
 		
-		return temp;
+		return wins;
 	}
 
 	public void StartGame(){
@@ -608,19 +608,19 @@ public class GameManager : MonoBehaviour {
 
 
 		
-			int temp = 0;
+			int wins = 0;
 		
 			for (int i = 0; i < questions.Length; i++) {
 				if (questions [i].win == true) {
-					temp += 1;  
+					wins += 1;  
 				}
 			}
 		
-			print ("Кол-во верных ответов!" + temp);
+			print ("Кол-во верных ответов!" + wins);
 
 			// When every question is won, the run ends here and no new level is built. StartGame
 			// checks bwin and calls ResetGame on the next start.
-			if (temp == questions.Length) {
+			if (wins == questions.Length) {
 				bwin = true;
 				print ("Игра пройдена!!!!");
 				Pn_Win.SetActive (true);
@@ -890,14 +890,14 @@ public class GameManager : MonoBehaviour {
 			dataBase_temp.level = questions [i].index;
 			dataBase.data.Add (dataBase_temp);
 			print ("Пишем" + i);
-			DataBaseWork.SaveDate (dataBase);
+			DataBaseWork.SaveData (dataBase);
 		}
 		
 	}
 	
 	public void LoadData(){
-		if (DataBaseWork.GetDate () != null) {
-			dataBase = DataBaseWork.GetDate ();
+		if (DataBaseWork.GetData () != null) {
+			dataBase = DataBaseWork.GetData ();
 			// Each saved entry goes to the question with its index, so the file is expected to hold
 			// no index that the questions lack.
 			for (int i = dataBase.data.Count-1; i >=0; i--) {
@@ -948,10 +948,10 @@ public class GameManager : MonoBehaviour {
 	/// n indexes MySound and must be within its length. Play is called again after the pitch is set
 	/// so the new pitch takes effect.
 	/// </summary>
-	public void PlaySnd( int n , float spith) {
+	public void PlaySnd( int n , float pitch) {
 		audio_src.clip = MySound[n].SoundFile;
 		audio_src.Play ();
-		audio_src.pitch = spith;
+		audio_src.pitch = pitch;
 		audio_src.Play ();
 	}
 	#endregion

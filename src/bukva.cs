@@ -40,13 +40,13 @@ public class bukva : MonoBehaviour {
 	/// The character '0' marks an empty slot, so an answer letter '0' would count as empty.
 	/// </summary>
 	public int CountBukv(){
-		int go = 0;
+		int filled = 0;
 		for (int i = 0; i < GM.enterCharacters.Length; i++) {
 			if (GM.enterCharacters [i] != '0') {
-				go++;
+				filled++;
 			}
 		}
-		return go;
+		return filled;
 	}
 
 
@@ -73,17 +73,17 @@ public class bukva : MonoBehaviour {
 				textbukv.text = "";
 				gameObject.GetComponent<Image> ().color = new Color32 (46, 46, 46, 255);
 
-				int GetObj = 0;
+				int firstEmpty = 0;
 				print ("тестим2");
 				for (int i = 0; i < GM.enterCharacters.Length; i++) {
-					print ("+ " + GetObj);
+					print ("+ " + firstEmpty);
 					if (GM.enterCharacters [i] == '0') {
 						break;
 					}
-					GetObj++;
+					firstEmpty++;
 				}
-				print (" начиная" + GetObj);
-				GM.indexbukva = GetObj;
+				print (" начиная" + firstEmpty);
+				GM.indexbukva = firstEmpty;
 
 				print ("Кол-во букв:" + CountBukv ());
 
@@ -101,21 +101,21 @@ public class bukva : MonoBehaviour {
 	public void ClickBukva(bool bust){
 
 		if (CountBukv () != GM.completeWord.Length) {
-			int GetObj = 0;
+			int firstEmpty = 0;
 			int id_zero = 0;
 			print ("тестим");
-			// When an empty slot exists, GetObj and id_zero both end as its index.
+			// When an empty slot exists, firstEmpty and id_zero both end as its index.
 			for (int i = 0; i < GM.enterCharacters.Length; i++) {
-				print ("+ " + GetObj);
+				print ("+ " + firstEmpty);
 				if (GM.enterCharacters [i] == '0') {
 
 					id_zero = i;
 					break;
 				}
-				GetObj++;
+				firstEmpty++;
 			}
-			print (" начиная" + GetObj);
-			GM.indexbukva = GetObj;
+			print (" начиная" + firstEmpty);
+			GM.indexbukva = firstEmpty;
 			GM.PlaySnd (0, 1f);
 			gameObject.GetComponent<Animator> ().Play ("umen", -1, 0f);
 
@@ -140,64 +140,64 @@ public class bukva : MonoBehaviour {
 			// The colour depends only on position (0 to 5 give MasColor 1 to 6, 6 gives 2, 7 gives
 			// 1, and so on). MasColor needs at least 7 entries, and positions above 18 keep their
 			// current colour.
-			if (GetObj == 0) {
+			if (firstEmpty == 0) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [1];
 			}
-			if (GetObj == 1) {
+			if (firstEmpty == 1) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [2];
 			}
-			if (GetObj == 2) {
+			if (firstEmpty == 2) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [3];
 			}
-			if (GetObj == 3) {
+			if (firstEmpty == 3) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [4];
 			}
-			if (GetObj == 4) {
+			if (firstEmpty == 4) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [5];
 			}
-			if (GetObj == 5) {
+			if (firstEmpty == 5) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [6];
 			}
-			if (GetObj == 6) {
+			if (firstEmpty == 6) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [2];
 			}
-			if (GetObj == 7) {
+			if (firstEmpty == 7) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [1];
 			}
-			if (GetObj == 7) {
+			if (firstEmpty == 7) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [1];
 			}
-			if (GetObj == 8) {
+			if (firstEmpty == 8) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [2];
 			}
-			if (GetObj == 9) {
+			if (firstEmpty == 9) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [3];
 			}
-			if (GetObj == 10) {
+			if (firstEmpty == 10) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [4];
 			}
-			if (GetObj == 11) {
+			if (firstEmpty == 11) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [5];
 			}
-			if (GetObj == 12) {
+			if (firstEmpty == 12) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [6];
 			}
-			if (GetObj == 13) {
+			if (firstEmpty == 13) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [2];
 			}
-			if (GetObj == 14) {
+			if (firstEmpty == 14) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [1];
 			}
-			if (GetObj == 15) {
+			if (firstEmpty == 15) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [1];
 			}
-			if (GetObj == 16) {
+			if (firstEmpty == 16) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [2];
 			}
-			if (GetObj == 17) {
+			if (firstEmpty == 17) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [3];
 			}
-			if (GetObj == 18) {
+			if (firstEmpty == 18) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [4];
 			}
 
@@ -217,11 +217,11 @@ public class bukva : MonoBehaviour {
 
 				// An exact, case-sensitive match that also needs enterCharacters to be exactly as
 				// long as completeWord.
-				string CompleteWord_fff = new string (GM.enterCharacters);
-				print (CompleteWord_fff);
+				string enteredWord = new string (GM.enterCharacters);
+				print (enteredWord);
 
 
-				if (GM.completeWord == CompleteWord_fff) {
+				if (GM.completeWord == enteredWord) {
 					print ("слово верно");
 					StartCoroutine (GM.NewRecord (GM.record_add));
 

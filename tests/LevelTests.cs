@@ -14,7 +14,7 @@ public class LevelTests {
 		var saved = new DataBaseClass();
 		saved.data.Add(new DataBaseClass.DataBase { win = true, level = 0 });
 		saved.data.Add(new DataBaseClass.DataBase { win = true, level = 1 });
-		DataBaseWork.SaveDate(saved);
+		DataBaseWork.SaveData(saved);
 
 		GameManager gm = Play.Start(folder);
 

@@ -84,6 +84,6 @@ public class MenuTests {
 		}
 
 		Assert.True(quit);
-		Assert.Equal(6, DataBaseWork.GetDate().data.Count);
+		Assert.Equal(6, DataBaseWork.GetData().data.Count);
 	}
 }
