@@ -282,11 +282,11 @@ public class GameManager : MonoBehaviour {
 			
 		for (int i = 0; i < words.Length; i++) {
 				
-			letterTile = (GameObject)Instantiate(PrefDisplay,new Vector3(0,0,0) ,Quaternion.identity, Display_roditel);
+			letterTile = Instantiate(PrefDisplay,new Vector3(0,0,0) ,Quaternion.identity, Display_roditel);
 			letterTile.GetComponent<bukva>().textbukv_display = words[i];
 			letterTile.GetComponent<bukva>().index_bukva = -1;
 
-			DisplayBukva[i] = letterTile.gameObject;
+			DisplayBukva[i] = letterTile;
 		}
 	}
 				
@@ -297,11 +297,11 @@ public class GameManager : MonoBehaviour {
 		
 		for (int i = 0; i < words.Length; i++) {
 			
-			letterTile = (GameObject)Instantiate (PrefKlava, new Vector3 (0, 0, 0), Quaternion.identity, Klava_roditel);
+			letterTile = Instantiate (PrefKlava, new Vector3 (0, 0, 0), Quaternion.identity, Klava_roditel);
 			letterTile.GetComponent<bukva>().textbukv.text = words [i].ToString ();
 			letterTile.GetComponent<UnityEngine.UI.Image>().color = Color.white;
 			
-			KlavaChars [i] = letterTile.gameObject;
+			KlavaChars [i] = letterTile;
 		}
 
 	}
@@ -554,7 +554,6 @@ public class GameManager : MonoBehaviour {
 		Level_Text.text = (questions [level].Question.ToUpper());
 		
 		// enterCharacters uses '0' for a slot not yet filled. BustBukva relies on that marker.
-		completeCharacters = new char [completeWord.Length];
 		
 		
 		completeCharacters = completeWord.ToCharArray ();
@@ -674,7 +673,6 @@ public class GameManager : MonoBehaviour {
 				completeWord = questions [level].Question.ToUpper ();
 				Level_Text.text = (questions [level].Question.ToUpper());
 
-				completeCharacters = new char [completeWord.Length];
 
 
 				completeCharacters = completeWord.ToCharArray ();
@@ -733,7 +731,6 @@ public class GameManager : MonoBehaviour {
 	
 	public void Video_Monets(){
 				
-		RewardBasedVideoAd rewardBasedVideo = RewardBasedVideoAd.Instance;
 
 		AdRequest request = new AdRequest.Builder().Build();
 
@@ -749,9 +746,7 @@ public class GameManager : MonoBehaviour {
 	}
 
 	void HandleRewardBasedVideoRewarded(object sender, Reward args){
-		string type = args.Type;
-		double amount = args.Amount;
-		money += (int)amount;
+		money += (int)args.Amount;
 		Text_Money.text = money.ToString();
 	}
 	
@@ -881,7 +876,6 @@ public class GameManager : MonoBehaviour {
 	/// Rebuilds the save from scratch. Each question gets one entry holding its index and win flag.
 	/// </summary>
 	public void SaveData(){
-		dataBase = null;
 		dataBase = new DataBaseClass();
 						
 		for (int i = 0; i < questions.Length; i++) {
@@ -920,7 +914,7 @@ public class GameManager : MonoBehaviour {
 		
 		for ( int i = 0; i < N.Count; i++) {
 			questions[i] = new QuestionList();
-			questions[i].Question =  (string)N[i]["string1"];
+			questions[i].Question =  N[i]["string1"];
 			questions [i].image = Resources.Load<Sprite> ("Sprites/"+ (string)N [i] ["image1"]);
 			questions[i].win = false;
 			questions[i].index = i;
@@ -1044,7 +1038,6 @@ public class GameManager : MonoBehaviour {
 		string gameLink = "\tGuess the game 2017\nhttps://play.google.com/store/apps/details?id=com.example.UgadaiGame";		
 		
 		string subject = "Guess the game";
-		string imageName = "MyPic";
 
 		// ReadPixels must run after the frame is rendered, which is why the coroutine waits for
 		// the end of the frame first.

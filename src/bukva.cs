@@ -20,7 +20,6 @@ public class bukva : MonoBehaviour {
 	public int index_bukva;
 	public int index_bukva_display;
 
-    static System.Action<bool> ps, pt;
 
 	// Use this for initialization
 	void Start () {
@@ -164,9 +163,6 @@ public class bukva : MonoBehaviour {
 			if (firstEmpty == 7) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [1];
 			}
-			if (firstEmpty == 7) {
-				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [1];
-			}
 			if (firstEmpty == 8) {
 				GM.DisplayBukva [GM.indexbukva].GetComponent<bukva> ().textbukv.color = GM.MasColor [2];
 			}
@@ -225,10 +221,8 @@ public class bukva : MonoBehaviour {
 					print ("слово верно");
 					StartCoroutine (GM.NewRecord (GM.record_add));
 
-					// Three single increments give the +3 shown in Text_Molodec.
-					GM.money+=1;
-					GM.money+=1;
-					GM.money+=1;
+					// The +3 shown in Text_Molodec.
+					GM.money+=3;
 
 					GM.Text_Money.text = "" + GM.money;
 

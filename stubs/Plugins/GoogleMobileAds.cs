@@ -19,7 +19,6 @@ namespace GoogleMobileAds.Api {
 	}
 
 	public class Reward : EventArgs {
-		public string Type { get; set; }
 		public double Amount { get; set; }
 	}
 
@@ -89,7 +88,7 @@ namespace GoogleMobileAds.Api {
 		public void Show() {
 			loaded = false;
 			Console.WriteLine("Rewarded video shown");
-			OnAdRewarded?.Invoke(this, new Reward { Type = "coins", Amount = 10 });
+			OnAdRewarded?.Invoke(this, new Reward { Amount = 10 });
 			OnAdClosed?.Invoke(this, EventArgs.Empty);
 		}
 	}
