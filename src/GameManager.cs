@@ -246,7 +246,7 @@ public class GameManager : MonoBehaviour {
 			// Slots holding '0' are free. This loop keeps drawing random slots until it finds one,
 			// so the word must be no longer than 21 letters or the loop never ends.
 			while (klava [r] != '0') {
-				r = UnityEngine.Random.Range (0,21);		
+				r = UnityEngine.Random.Range (0,klava.Length);		
 			}
 	
 			if (klava [r] == '0') {					
@@ -262,10 +262,10 @@ public class GameManager : MonoBehaviour {
 		// Fills the remaining 21 - length slots. For a 5-letter word that is 16 filler letters
 		// drawn from what is left of the pool, and each one drawn is removed so filler letters do
 		// not repeat.
-		for(int i=0;i<(21-completeWord.Length);i++){
+		for(int i=0;i<(klava.Length-completeWord.Length);i++){
 
 			while (klava[r] != '0') {
-				r = UnityEngine.Random.Range(0,21);
+				r = UnityEngine.Random.Range(0,klava.Length);
 			}
 
 			if (klava[r] == '0') {
