@@ -351,23 +351,23 @@ public class GameManager : MonoBehaviour {
 		// image is not shown before it is covered.
 		Level_Image.GetComponent<Image>().sprite = questions[level].image;
 
-		int rad = 0;
+		int angle = 0;
 		int w = UnityEngine.Random.Range(1,5);
 		if(w==1){
-			rad = 90;
+			angle = 90;
 		}
 		if(w==2){
-			rad = 180;
+			angle = 180;
 		}
 		if(w==3){
-			rad = 270;
+			angle = 270;
 		}
 		if(w==4){
-			rad = -90;
+			angle = -90;
 		}
 
-		print(rad + "Радиусы");
-		Level_Image.transform.eulerAngles = new Vector3(0,0,rad);
+		print(angle + "Радиусы");
+		Level_Image.transform.eulerAngles = new Vector3(0,0,angle);
 
 		record_add = 7;
 		max_kvad = 7;
@@ -701,12 +701,12 @@ public class GameManager : MonoBehaviour {
 	}
 
 
-	// The score takes all z points at once, so the record saved beside this call is whole;
+	// The score takes all its points at once, so the record saved beside this call is whole;
 	// Text_Record counts up to it.
-	public IEnumerator NewRecord(int z){
-		record += z;
-		for(int i=0;i<z;i++){
-			Text_Record.text = (record - z + i + 1).ToString();
+	public IEnumerator NewRecord(int points){
+		record += points;
+		for(int i=0;i<points;i++){
+			Text_Record.text = (record - points + i + 1).ToString();
 			yield return new WaitForSeconds(0.2f);
 		}
 	}

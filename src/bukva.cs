@@ -325,14 +325,14 @@ public class bukva : MonoBehaviour {
 	/// After 0.7 s the slot is cleared, which also returns its letter to the keyboard, and then the
 	/// same animation plays backwards.
 	/// </summary>
-	IEnumerator Nepravilno(int z){
+	IEnumerator Nepravilno(int slot){
 		
 		GM.AR_Neverno.GetComponent<Animator> ().enabled = true;
 		GM.AR_Neverno.GetComponent<Animator> ().speed = 1f;
 		GM.AR_Neverno.GetComponent<Animator> ().Play ("neverno", -1, 0f);
 
 		yield return new WaitForSeconds (0.7f);
-		GM.DisplayBukva [z].GetComponent<bukva> ().ClickBukvaDisplay ();
+		GM.DisplayBukva [slot].GetComponent<bukva> ().ClickBukvaDisplay ();
 
 		GM.AR_Neverno.GetComponent<Animator> ().speed = -1f;
 		GM.AR_Neverno.GetComponent<Animator> ().Play ("neverno", -1, 0f);

@@ -1,5 +1,5 @@
 // Stand-in for the Google plugins' types that the plugin interfaces under src/ name: declared only,
-// since no job calls those interfaces.
+// since nothing in the game calls those interfaces.
 namespace GooglePlayGames.Native.PInvoke {
 	public class PlatformConfiguration { }
 }
